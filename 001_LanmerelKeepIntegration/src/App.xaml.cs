@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Lanmerel.Keep.Integration
+{
+    public partial class App : Application
+    {
+    }
+}

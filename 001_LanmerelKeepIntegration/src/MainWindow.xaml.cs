@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace Lanmerel.Keep.Integration
+{
+    public partial class MainWindow : Window
+    {
+        public MainWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}
