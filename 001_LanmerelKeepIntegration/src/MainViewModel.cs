@@ -271,32 +271,24 @@ namespace Lanmerel.Keep.Integration
                 // The token source is local and never cancelled here, so the service is stopped
                 // only through Service.Stop in DisconnectAction.
                 Service = new Service(ApplicationIsServer, 512, 512, cancellationToken, Port);
-                Service.Start(cancellationToken);
 
-                // IpAddress is passed as entered; in server mode Validate does not check it and it
-                // may be null.
-                MercuryController = new MercuryController(MacAddress, 2, IpAddress, Port, null);
-                Service.AddOrUpdateController(MercuryController);
-
-                // The handler is attached after the controller is added and the service started,
-                // so a report raised in between is not seen here; it runs on whatever thread
-                // raises IDReport.
+                // The handler is attached before the service starts, so no report is missed; it
+                // runs on whatever thread raises IDReport.
                 Service.IDReport += (s, e) =>
                 {
                     if (e.MACAddress == MercuryController.MacAddress)
                     {
+                        // A report that arrives after Disconnect has begun must not flip the state
+                        // back to connected, so the handler stops here.
+                        if (ConnectType == ConnectTypes.IsDisconnecting || ConnectType == ConnectTypes.IsDisconnected)
+                            return;
+
                         // Console is replaced, not appended, on the first report of a session, so
                         // output from a previous session is cleared once the controller answers.
                         if (ConnectType != ConnectTypes.IsConnected)
                         {
                             Console = String.Format("Controller Connected: {0}, Serial Number: {1}\n", MacAddress, e.SerialNumber);
                         }
-
-                        // A report that arrives after Disconnect has begun must not flip the state
-                        // back to connected, so the handler stops here; the connect message above
-                        // may still be written.
-                        if (ConnectType == ConnectTypes.IsDisconnecting || ConnectType == ConnectTypes.IsDisconnected)
-                            return;
 
                         ConnectType = ConnectTypes.IsConnected;
 
@@ -337,6 +329,13 @@ namespace Lanmerel.Keep.Integration
                         }
                     }
                 };
+
+                Service.Start(cancellationToken);
+
+                // IpAddress is passed as entered; in server mode Validate does not check it and it
+                // may be null.
+                MercuryController = new MercuryController(MacAddress, 2, IpAddress, Port, null);
+                Service.AddOrUpdateController(MercuryController);
             }
         }
 
@@ -393,9 +392,8 @@ namespace Lanmerel.Keep.Integration
         {
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.DefaultExt = ".crc";
-            // FirmwarePath holds a file path, not a folder, when used as the dialog's start
-            // location.
-            dlg.InitialDirectory = FirmwarePath;
+            // The dialog starts in the folder of the current firmware file.
+            dlg.InitialDirectory = Path.GetDirectoryName(FirmwarePath);
             // The filter matches only the file named after the reported version, for example
             // 1.2.crc.
             dlg.Filter = String.Format("Firmware File (.crc)|{0}.crc", Version);
