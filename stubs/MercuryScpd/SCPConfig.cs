@@ -9,7 +9,7 @@ namespace Mercury.ScpdNet.Wrapper
 {
     /// <summary>
     /// Sends configuration commands and hands back the replies; every instance shares one
-    /// process-wide state, as the driver's callers do.
+    /// process-wide state, as the one loaded driver would.
     /// </summary>
     public class SCPConfig
     {
