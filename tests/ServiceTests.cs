@@ -141,6 +141,7 @@ namespace Lanmerel.Keep.Integration.Tests
                 InterfaceType = new InterfaceTypeModel { Name = "MR-99", IsNetwork = true, IPAddress = "127.0.0.1", MACAddress = Mac, AddressingMode = 0 },
                 DownstreamComPortDriverNumber = 1
             };
+            Assert.NotEqual(network.Id, new MercuryInterface().Id);
             Assert.True(SendCommand.ConfigureMSP108(report.SCPId, network, false));
             Assert.True(SendCommand.SIONetworkConfig128(report.SCPId, network, false));
             Assert.Equal(report.SourceId, Next<AcknowledgementEventArgs>().SourceId);

@@ -4,12 +4,12 @@ using Lanmerel.Keep.Integration.Contracts.DataHelpers;
 namespace Lanmerel.Keep.Integration.Contracts.AccessControl
 {
     /// <summary>
-    /// An interface board under a controller; Id has a private setter and is never assigned here,
-    /// so it stays Guid.Empty.
+    /// An interface board under a controller; each new board gets its own Id, which a reader's
+    /// InterfaceId refers to.
     /// </summary>
     public class MercuryInterface : IInterface
     {
-        public Guid Id { get; private set; }
+        public Guid Id { get; private set; } = Guid.NewGuid();
 
         public int PanelAddress { get; set; }
 
