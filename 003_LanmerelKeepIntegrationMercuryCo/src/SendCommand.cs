@@ -142,7 +142,7 @@ namespace Lanmerel.Keep.Integration.Mercury.Commands
                 //asigning the scp id
                 networkSio.nScpId = (short)scpid;
                 //assigning the sio id 
-                networkSio.sio_number = (short)interf.UniqueId;
+                networkSio.sio_number = (short)interf.SIONumber;
                 //assigning the ip address
                 networkSio.cIpAddr = interf.InterfaceType.IPAddress.ToCharArray();
                 //assigning the mac address
