@@ -394,9 +394,9 @@ namespace Lanmerel.Keep.Integration
             dlg.DefaultExt = ".crc";
             // The dialog starts in the folder of the current firmware file.
             dlg.InitialDirectory = Path.GetDirectoryName(FirmwarePath);
-            // The filter matches only the file named after the reported version, for example
-            // 1.2.crc.
-            dlg.Filter = String.Format("Firmware File (.crc)|{0}.crc", Version);
+            // The filter shows every .crc firmware file, not only the one named after the
+            // reported version.
+            dlg.Filter = "Firmware File (.crc)|*.crc";
 
             if(dlg.ShowDialog() == true)
             {
