@@ -105,10 +105,10 @@ namespace Lanmerel.Keep.Integration.Mercury
             config.scpCfgCmndEx(15, new CC_NEWSCP { nSCPId = scpNumber, nChannelId = ChannelId });
         }
 
-        public bool SetOEMCode(Guid id, string authCode, string sIONumber)
+        public bool SetOEMCode(Guid id, string authCode, string sioNumber)
         {
             short scpNumber;
-            return TryGetScpNumber(id, out scpNumber) && config.scpCfgCmndEx(316, new CC_OEMCODE { scp_number = scpNumber, auth_code = authCode, sio_number = sIONumber });
+            return TryGetScpNumber(id, out scpNumber) && config.scpCfgCmndEx(316, new CC_OEMCODE { scp_number = scpNumber, auth_code = authCode, sio_number = sioNumber });
         }
 
         public bool DownloadFirmware(Guid id, string path)

@@ -314,14 +314,14 @@ namespace Lanmerel.Keep.Integration
                         // reporting.
                         if(CommandSent)
                         {
-                            if (e.FirwmareAction == 0)
+                            if (e.FirmwareAction == 0)
                             {
                                 // The minor revision is divided by 10.0, so a major of 1 and minor
                                 // of 5 prints as "1.0.5".
                                 Console += String.Format("Firmware is now: {0}.{1}\n", e.SoftwareRevisionMajor, e.SoftwareRevisionMinor / 10.0);
                                 FirmwareDownloading = false;
                             }
-                            else if(e.FirwmareAction == 2)
+                            else if(e.FirmwareAction == 2)
                             {
                                 Console += "Downloading firmware...\n";
                                 FirmwareDownloading = true;

@@ -124,9 +124,9 @@ namespace Lanmerel.Keep.Integration.Tests
             string file = Path.GetTempFileName();
             File.WriteAllText(file, "1.30\nfirmware image\n");
             Assert.True(service.DownloadFirmware(controller.Id, file));
-            Assert.Equal(2, Next<IDReportEventArgs>().FirwmareAction);
+            Assert.Equal(2, Next<IDReportEventArgs>().FirmwareAction);
             IDReportEventArgs done = Next<IDReportEventArgs>();
-            Assert.Equal(0, done.FirwmareAction);
+            Assert.Equal(0, done.FirmwareAction);
             Assert.Equal(1, done.SoftwareRevisionMajor);
             Assert.Equal(30, done.SoftwareRevisionMinor);
             File.Delete(file);

@@ -12,7 +12,7 @@ namespace Lanmerel.Keep.Integration.Contracts.AccessControl
         /// </summary>
         /// <param name="id">Id of the controller to reprogram</param>
         /// <param name="authCode">01 for EP2500 and OPP 2500, and 02 for EP1502, EP1501, and OPP 2501</param>
-        /// <param name="sIONumber">The sio number for the new oem code. Use 0 for test mode.</param>
-        bool SetOEMCode(Guid id, string authCode, string sIONumber);
+        /// <param name="sioNumber">The sio number for the new oem code. Use 0 for test mode.</param>
+        bool SetOEMCode(Guid id, string authCode, string sioNumber);
     }
 }

@@ -23,18 +23,17 @@ namespace Lanmerel.Keep.Integration.Contracts.Events
 
         public int SCPId { get; set; }
 
-        public int FirwmareAction { get; set; }
+        public int FirmwareAction { get; set; }
 
         public short SoftwareRevisionMajor { get; set; }
 
         public short SoftwareRevisionMinor { get; set; }
 
         /// <summary>
-        /// Arguments are stored as given with no checks; null strings stay null, and firwareAction
-        /// ends up in FirwmareAction.
+        /// Arguments are stored as given with no checks; null strings stay null.
         /// </summary>
         public IDReportEventArgs(System.Guid source, string macAddress, string version, string serialNumber, short oemCode, bool needsConfig,
-            int deviceId, int scpId, int firwareAction, short softwareMaj, short softwareMin) : base(source)
+            int deviceId, int scpId, int firmwareAction, short softwareMaj, short softwareMin) : base(source)
         {
             MACAddress = macAddress;
             Version = version;
@@ -44,7 +43,7 @@ namespace Lanmerel.Keep.Integration.Contracts.Events
             NeedsConfiguration = needsConfig;
             DeviceId = deviceId;
             SCPId = scpId;
-            FirwmareAction = firwareAction;
+            FirmwareAction = firmwareAction;
             SoftwareRevisionMajor = softwareMaj;
             SoftwareRevisionMinor = softwareMin;
         }
