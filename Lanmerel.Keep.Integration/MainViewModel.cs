@@ -8,6 +8,7 @@ using Lanmerel.Keep.Integration.Mercury;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
 using Lanmerel.Keep.Integration.Contracts.AccessControl;
+using Lanmerel.Keep.Integration.Contracts.DataHelpers;
 using System.Windows;
 using Microsoft.Win32;
 using Lanmerel.Keep.Integration.Mercury.Commands;
@@ -334,7 +335,7 @@ namespace Lanmerel.Keep.Integration
 
                 // IpAddress is passed as entered; in server mode Validate does not check it and it
                 // may be null.
-                MercuryController = new MercuryController(MacAddress, 2, IpAddress, Port, null);
+                MercuryController = new MercuryController(MacAddress, (int)ProductIds.EP, IpAddress, Port, null);
                 Service.AddOrUpdateController(MercuryController);
             }
         }

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Threading;
 using Lanmerel.Keep.Integration.Contracts.AccessControl;
+using Lanmerel.Keep.Integration.Contracts.DataHelpers;
 using Lanmerel.Keep.Integration.Contracts.Events;
 using Lanmerel.Keep.Integration.Mercury;
 using Lanmerel.Keep.Integration.Mercury.Commands;
@@ -65,7 +66,7 @@ namespace Lanmerel.Keep.Integration.Tests
         [Fact]
         public void ServerModeConnectsAndTakesTheDeviceSpec()
         {
-            MercuryController controller = new MercuryController(Mac, 2, null, 3001, null);
+            MercuryController controller = new MercuryController(Mac, (int)ProductIds.EP, null, 3001, null);
             StartService(true);
             service.AddOrUpdateController(controller);
 
@@ -85,18 +86,18 @@ namespace Lanmerel.Keep.Integration.Tests
         public void ClientModeReachesOnlyAControllerWithAnIpAddress()
         {
             StartService(false);
-            service.AddOrUpdateController(new MercuryController(Mac, 2));
+            service.AddOrUpdateController(new MercuryController(Mac, (int)ProductIds.EP));
             Assert.False(Next<CommunicationStatusEventArgs>().IsOnline);
             Assert.True(Quiet());
 
-            service.AddOrUpdateController(new MercuryController(Mac, 2, "127.0.0.1", 3001));
+            service.AddOrUpdateController(new MercuryController(Mac, (int)ProductIds.EP, "127.0.0.1", 3001));
             Assert.Equal(Mac, Next<IDReportEventArgs>().MACAddress);
         }
 
         [Fact]
         public void StopDisconnectsTheController()
         {
-            IDReportEventArgs report = Connect(new MercuryController(Mac, 2));
+            IDReportEventArgs report = Connect(new MercuryController(Mac, (int)ProductIds.EP));
             service.Stop();
             Assert.False(SendCommand.RequestIDReport401(report.SCPId, false));
         }
@@ -104,7 +105,7 @@ namespace Lanmerel.Keep.Integration.Tests
         [Fact]
         public void OemCodeIsConvertedOnlyForAKnownController()
         {
-            MercuryController controller = new MercuryController(Mac, 2);
+            MercuryController controller = new MercuryController(Mac, (int)ProductIds.EP);
             Connect(controller);
             Assert.True(service.SetOEMCode(controller.Id, "1234567890", null));
             Assert.False(service.SetOEMCode(Guid.NewGuid(), "1234567890", null));
@@ -117,7 +118,7 @@ namespace Lanmerel.Keep.Integration.Tests
         [Fact]
         public void FirmwareDownloadReportsProgressAndTheNewRevision()
         {
-            MercuryController controller = new MercuryController(Mac, 2);
+            MercuryController controller = new MercuryController(Mac, (int)ProductIds.EP);
             Connect(controller);
             Assert.False(service.DownloadFirmware(controller.Id, Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".crc")));
 
@@ -135,7 +136,7 @@ namespace Lanmerel.Keep.Integration.Tests
         [Fact]
         public void InterfacesAreConfigured()
         {
-            IDReportEventArgs report = Connect(new MercuryController(Mac, 2));
+            IDReportEventArgs report = Connect(new MercuryController(Mac, (int)ProductIds.EP));
             MercuryInterface network = new MercuryInterface
             {
                 InterfaceType = new InterfaceTypeModel { Name = "MR-99", IsNetwork = true, IPAddress = "127.0.0.1", MACAddress = Mac, AddressingMode = 0 },
@@ -156,7 +157,7 @@ namespace Lanmerel.Keep.Integration.Tests
         [Fact]
         public void RebootReconnectsTheController()
         {
-            IDReportEventArgs report = Connect(new MercuryController(Mac, 2));
+            IDReportEventArgs report = Connect(new MercuryController(Mac, (int)ProductIds.EP));
             Assert.True(SendCommand.RebootController301(report.SCPId, false));
             Assert.False(Next<CommunicationStatusEventArgs>().IsOnline);
             Assert.True(Next<CommunicationStatusEventArgs>().IsOnline);
@@ -166,7 +167,7 @@ namespace Lanmerel.Keep.Integration.Tests
         [Fact]
         public void QueuedCommandsWaitForTheCommandsList()
         {
-            IDReportEventArgs report = Connect(new MercuryController(Mac, 2));
+            IDReportEventArgs report = Connect(new MercuryController(Mac, (int)ProductIds.EP));
             Assert.True(SendCommand.RequestIDReport401(report.SCPId, true));
             Assert.True(Quiet());
 
@@ -178,7 +179,7 @@ namespace Lanmerel.Keep.Integration.Tests
         [Fact]
         public void UpdatingAControllerKeepsItsScpNumber()
         {
-            MercuryController controller = new MercuryController(Mac, 2);
+            MercuryController controller = new MercuryController(Mac, (int)ProductIds.EP);
             IDReportEventArgs first = Connect(controller);
             service.AddOrUpdateController(controller);
             Assert.Equal(first.SCPId, Next<IDReportEventArgs>().SCPId);
@@ -187,7 +188,7 @@ namespace Lanmerel.Keep.Integration.Tests
         [Fact]
         public void SavedControllersReportAgainAfterARestart()
         {
-            Connect(new MercuryController(Mac, 2, null, 3001, "02"));
+            Connect(new MercuryController(Mac, (int)ProductIds.EP, null, 3001, "02"));
             service.Serialize();
             service.Stop();
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Mercury.ScpdNet.Wrapper;
 using Lanmerel.Keep.Integration.Contracts.AccessControl;
+using Lanmerel.Keep.Integration.Contracts.DataHelpers;
 
 namespace Lanmerel.Keep.Integration.Mercury.Commands
 {
@@ -38,8 +39,8 @@ namespace Lanmerel.Keep.Integration.Mercury.Commands
             //default number of card privileges 512
             devSpec.nCp = 512;
             //default number of access control rights
-            //17 for product 88, 64 for all others
-            if (controller.ProductId == 88)
+            //17 for product EP1501SIO, 64 for all others
+            if (controller.ProductId == (int)ProductIds.EP1501SIO)
             {
                 devSpec.nAcr = 17;
             }
@@ -179,21 +180,21 @@ namespace Lanmerel.Keep.Integration.Mercury.Commands
             switch (interf.InterfaceType.Name)
             {
                 case "MR-50":
-                    sioPanel.model = 80; break;
+                    sioPanel.model = (short)ProductIds.MR50; break;
                 case "MR16in":
-                    sioPanel.model = 81; break;
+                    sioPanel.model = (short)ProductIds.MR16In; break;
                 case "MR16out":
-                    sioPanel.model = 82; break;
+                    sioPanel.model = (short)ProductIds.MR16Out; break;
                 case "MRDT":
                     sioPanel.model = 83; break;
                 case "MR-52":
-                    sioPanel.model = 84; break;
+                    sioPanel.model = (short)ProductIds.MR52; break;
                 case "On-board EP1502":
-                    sioPanel.model = 85; break;
+                    sioPanel.model = (short)ProductIds.EP1502SIO; break;
                 case "MR51e":
-                    sioPanel.model = 87; break;
+                    sioPanel.model = (short)ProductIds.MR51e; break;
                 case "On-board EP1501":
-                    sioPanel.model = 88; break;
+                    sioPanel.model = (short)ProductIds.EP1501SIO; break;
                 default:
                     sioPanel.model = -1; break;
             }
