@@ -3,7 +3,6 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Windows.Threading;
 using Lanmerel.Keep.Integration.Mercury;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
@@ -368,10 +367,9 @@ namespace Lanmerel.Keep.Integration
                 return;
             }
 
-            long temp;
             // The code must parse as a 64-bit integer, but the original text, not the parsed
             // number, is sent.
-            if (!long.TryParse(AuthorizationCode, out temp))
+            if (!long.TryParse(AuthorizationCode, out _))
             {
                 MessageBox.Show("Missing a valid Authorization Code.");
                 return;

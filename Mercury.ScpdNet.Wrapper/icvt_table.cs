@@ -1,6 +1,5 @@
 namespace Mercury.ScpdNet.Wrapper
 {
-    using Mercury.ScpdNet.Wrapper;
     using System.Runtime.InteropServices;
 
     /// <summary>
