@@ -96,7 +96,7 @@ namespace Lanmerel.Keep.Integration.Mercury.Commands
             comPort.scp_number = (short)scpid;
             //assigning the driver number
             comPort.msp1_number = (short)interf.DownstreamComPortDriverNumber.Value;
-            //assigning the communcation port number, port 4 for network interfaces
+            //assigning the communication port number, port 4 for network interfaces
             comPort.port_number = (short)(interf.InterfaceType.IsNetwork ? 4 : interf.DownstreamComPortPhysicalNumber).Value;
             //assigning the baud rate to be set
             comPort.baud_rate = interf.TargetBaudRate;
@@ -133,14 +133,14 @@ namespace Lanmerel.Keep.Integration.Mercury.Commands
         {
             if (interf.InterfaceType.IsNetwork == false)
             {
-                //if the call is for a none network interface just return back saying there was no need to execute
+                //if the call is for a non-network interface just return back saying there was no need to execute
                 return false;
             }
             else
             {
                 //starting configuration
                 CC_SIO_NETWORK networkSio = new CC_SIO_NETWORK();
-                //asigning the scp id
+                //assigning the scp id
                 networkSio.nScpId = (short)scpid;
                 //assigning the sio id 
                 networkSio.sio_number = (short)interf.SIONumber;
@@ -166,7 +166,7 @@ namespace Lanmerel.Keep.Integration.Mercury.Commands
             CC_SIO sioPanel = new CC_SIO();
             //default value
             sioPanel.lastModified = 0;
-            //asigning the scp id
+            //assigning the scp id
             sioPanel.scp_number = (short)scpid;
             //assigning the sio id 
             sioPanel.sio_number = (short)interf.SIONumber;
@@ -206,7 +206,7 @@ namespace Lanmerel.Keep.Integration.Mercury.Commands
             sioPanel.ser_num_high = -1;
             //enable or not
             sioPanel.enable = (short)enable;
-            //assigning the com port number, this will remain the same for network as well, wheaten the contorller supports it or not
+            //assigning the com port number, this will remain the same for network as well, whether the controller supports it or not
             //doesn't hurt to assign port#1 to product that doesn't support network, though it does for network supporting controllers
             sioPanel.port = (short)interf.DownstreamComPortDriverNumber.Value;
             //default channels 0
